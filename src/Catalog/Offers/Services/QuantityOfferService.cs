@@ -18,7 +18,7 @@ public class QuantityOfferService
         var q = new GetQuantityOffersQuery {
             CatalogItemId = request.CatalogItemId,
             WithinTimeRange = true,
-            MinimumQuantityGte = request.Quantity
+            MinimumQuantityLte = request.Quantity
         };
         var offers = await Repository.GetAsync(q, cancellationToken);
         if (offers.Length < 1)

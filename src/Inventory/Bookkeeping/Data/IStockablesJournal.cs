@@ -1,4 +1,3 @@
-using Morabaa.X.Common.Core.Exceptions;
 using ProjectGimli.Inventory.Bookkeeping.Dtos;
 using ProjectGimli.Inventory.Bookkeeping.Entities;
 using ProjectGimli.Inventory.Warehouses.Entities;

@@ -1,4 +1,3 @@
-using Morabaa.X.Common.Core.Exceptions;
 using Morabaa.X.Common.Core.Services;
 using ProjectGimli.Inventory.Items.Entities;
 

@@ -1,0 +1,3 @@
+namespace ProjectGimli.Catalog.Items.Entities;
+
+public readonly record struct CatalogItemId(Guid Value);

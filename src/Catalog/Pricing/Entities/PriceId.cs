@@ -1,0 +1,3 @@
+namespace ProjectGimli.Catalog.Pricing.Entities;
+
+public readonly record struct PriceId(Guid Value);

@@ -1,0 +1,3 @@
+namespace ProjectGimli.Common;
+
+public readonly record struct ItemId(Guid Value);

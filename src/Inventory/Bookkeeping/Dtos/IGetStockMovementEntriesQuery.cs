@@ -1,0 +1,3 @@
+namespace ProjectGimli.Inventory.Bookkeeping.Dtos;
+
+public interface IGetStockMovementEntriesQuery : IGetStockMovementsQuery;

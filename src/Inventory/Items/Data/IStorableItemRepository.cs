@@ -1,0 +1,7 @@
+using Morabaa.X.Common.Core.Repositories;
+using ProjectGimli.Inventory.Items.Entities;
+
+namespace ProjectGimli.Inventory.Items.Data;
+
+public interface IStorableItemRepository : ICRUDRepository<StorableItem> {
+}

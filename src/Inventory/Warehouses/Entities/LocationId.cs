@@ -1,0 +1,3 @@
+namespace ProjectGimli.Inventory.Warehouses.Entities;
+
+public readonly record struct LocationId(Guid Value);
