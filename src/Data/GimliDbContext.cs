@@ -23,7 +23,7 @@ public class GimliDbContext(DbContextOptions<GimliDbContext> options) : DbContex
 
     // Stores each id (a struct with a Guid Value) as the Guid.
     protected override void ConfigureConventions(ModelConfigurationBuilder configurationBuilder) {
-        foreach (var id in GetType().Assembly.GetTypes().Where(x => x.IsValueType && x.GetProperty("Value")?.PropertyType == typeof(Guid)))
+        foreach (var id in typeof(GimliDbContext).Assembly.GetTypes().Where(x => x.IsValueType && x.GetProperty("Value")?.PropertyType == typeof(Guid)))
             configurationBuilder.Properties(id).HaveConversion(typeof(IdConverter<>).MakeGenericType(id));
     }
 
