@@ -19,7 +19,8 @@ public class QuantityOfferTests {
         foreach (var offer in new[] { Offer(3, 1), Offer(2, 4), Offer(8, 0.2m), Offer(1, 0.5m, daysAgo: -5), Offer(1, 0.1m, item: new(Guid.NewGuid())) })
             await _service.AddAsync(offer);
 
-        Assert.Equal([2m, 4m, 0m], await Task.WhenAll(new[] { 7m, 2m, 1m }.Select(x => _service.CalculateGivenQuantityAsync(new() { CatalogItemId = Item, Quantity = x }))));
+        foreach (var (quantity, given) in new[] { (7m, 2m), (2m, 4m), (1m, 0m) })
+            Assert.Equal(given, await _service.CalculateGivenQuantityAsync(new() { CatalogItemId = Item, Quantity = quantity }));
     }
 
     [Fact]
