@@ -45,20 +45,20 @@ public class StorableItemService
         if (typeof(TResponse) != typeof(StorableItemResponse) )
             return;
         var itemResponses = responses as StorableItemResponse[] ?? responses.Cast<StorableItemResponse>().ToArray();
-        var stoackableItemIds = itemResponses.Select(x => x.Id).ToArray();
+        var stockableItemIds = itemResponses.Select(x => x.Id).ToArray();
         // Barcodes key their owner by a string PrincipleId, so item ids go through ToString to
         // match them; quantities match on the typed id.
         var principleIds = itemResponses.Select(x => x.Id.ToString()).ToArray();
 
         var barcodes = await _barcodeRepo.GetFilteredAsync(x => principleIds.Contains(x.PrincipleId), cancellationToken: cancellationToken);
-        var barcodezDictionary = barcodes.GroupBy(x => x.PrincipleId).ToDictionary(x => x.Key, x => x.ToArray());
-        var quantities = (await _quantityRepo.GetFilteredAsync(x => stoackableItemIds.Contains(x.StorableItemId), cancellationToken: cancellationToken))
+        var barcodeDictionary = barcodes.GroupBy(x => x.PrincipleId).ToDictionary(x => x.Key, x => x.ToArray());
+        var quantities = (await _quantityRepo.GetFilteredAsync(x => stockableItemIds.Contains(x.StorableItemId), cancellationToken: cancellationToken))
             .GroupBy(x => x.StorableItemId)
             .ToDictionary(x => x.Key, x => x.ToArray());
         
         foreach (var itemResponse in itemResponses) {
             // An item with no barcodes gets an empty array, never null.
-            itemResponse.Barcodes = barcodezDictionary.GetValueOrDefault(itemResponse.Id.ToString(), Array.Empty<Barcode>()).Where(x => x.PrincipleId == itemResponse.Id.ToString()).Select(x => x.Code).ToArray();
+            itemResponse.Barcodes = barcodeDictionary.GetValueOrDefault(itemResponse.Id.ToString(), Array.Empty<Barcode>()).Where(x => x.PrincipleId == itemResponse.Id.ToString()).Select(x => x.Code).ToArray();
             // Stock sums Amount per warehouse, so movements of 5 and -2 in one warehouse give 3;
             // an item with no quantities gets an empty dictionary.
             itemResponse.Stock = quantities.GetValueOrDefault(itemResponse.Id, Array.Empty<Quantity>())
